@@ -26,7 +26,7 @@ public class InstanReviveTextInfo : MonoBehaviour {
             // m05 s.
             reviveTimer.timeLeft -= (int)(reviveTimer.timeLeft) / 3600 * 3600;
             s += ((int)(reviveTimer.timeLeft) / 60).ToString("00") + " m";
-            s += (reviveTimer.timeLeft % 60).ToString("00") + " s";
+            s += ((int)(reviveTimer.timeLeft) % 60).ToString("00") + " s";
             timeInfo.text = s;
         }
         else if(reviveTimer.timeLeft == 1)

@@ -1,0 +1,22 @@
+// Stand-in for the engine's Vector2: a 2D point or direction.
+namespace UnityEngine {
+public struct Vector2 {
+    public float x;
+    public float y;
+
+    public Vector2(float x, float y) { this.x = x; this.y = y; }
+
+    public static Vector2 zero => new Vector2(0f, 0f);
+    public static Vector2 up => new Vector2(0f, 1f);
+    public float magnitude => (float)System.Math.Sqrt(x * x + y * y);
+
+    public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
+
+    public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
+    public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
+    public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
+    public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
+    public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
+    public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
+}
+}
