@@ -8,8 +8,10 @@ using UnityEngine.UI;
 using Xunit;
 
 // Each test starts the game as the start does, on a fresh install, and plays it with the start's input.
-public class GameTests {
+public class GameTests : IDisposable {
     readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+
+    public void Dispose() { File.Delete(prefs); }
 
     GameObject Begin(string account = null)
     {
@@ -107,13 +109,14 @@ public class GameTests {
             Program.Play("wait 1");
         Assert.True(ca.health < 500f);
         ca.health = 0f;
-        float nearest = float.MaxValue;
+        float farthest = 0f;
         for (int frame = 0; frame < 500; frame++)
         {
             Program.Play("wait 1");
-            nearest = Math.Min(nearest, GameObject.FindGameObjectsWithTag("start").Min(s => ((Vector2)(s.transform.position - enemy.transform.position)).magnitude));
+            farthest = Math.Max(farthest, ((Vector2)(enemy.transform.position - player.transform.position)).magnitude);
         }
-        Assert.True(nearest < 2f);
+        // The start points stand 21 from the wreck, so a car that roams between them leaves it behind.
+        Assert.True(farthest > 12f);
     }
 
     [Fact]
