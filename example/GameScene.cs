@@ -105,9 +105,7 @@ public static class GameScene {
 
     static GameObject Prefab(GameObject prefab)
     {
-        SceneManager.objects.Remove(prefab);
-        for (int i = 0; i < prefab.transform.childCount; i++)
-            Prefab(prefab.transform.GetChild(i).gameObject);
+        SceneManager.Remove(prefab);
         return prefab;
     }
 }

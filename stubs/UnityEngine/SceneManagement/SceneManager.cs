@@ -65,7 +65,8 @@ public static class SceneManager {
     static List<MonoBehaviour> Behaviours() =>
         objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 
-    static void Remove(GameObject gameObject)
+    // Takes the object and its children out of the scene.
+    public static void Remove(GameObject gameObject)
     {
         objects.Remove(gameObject);
         for (int i = 0; i < gameObject.transform.childCount; i++)
