@@ -27,7 +27,6 @@ public static class Program {
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         int count = words.Length > 1 ? int.Parse(words[1]) : 1;
-        GooglePlayIntegrations google = GameObject.Find("GooglePlay").GetComponent<GooglePlayIntegrations>();
         switch (words[0])
         {
             case "left":
@@ -48,10 +47,10 @@ public static class Program {
                 Frames(1);
                 return true;
             case "board":
-                google.OnShowLeaderBoard();
+                GameObject.Find("GooglePlay").GetComponent<GooglePlayIntegrations>().OnShowLeaderBoard();
                 return true;
             case "score":
-                google.OnAddScoreToLeaderBoard(count);
+                GameObject.Find("GooglePlay").GetComponent<GooglePlayIntegrations>().OnAddScoreToLeaderBoard(count);
                 return true;
         }
         return false;

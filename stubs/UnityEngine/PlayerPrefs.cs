@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 // Stand-in for the engine's PlayerPrefs: ints that Save writes to a small file, read at the next start.
 namespace UnityEngine {
@@ -28,8 +29,8 @@ public static class PlayerPrefs {
         {
             values = new Dictionary<string, int>();
             if (File.Exists(path))
-                foreach (string line in File.ReadAllLines(path))
-                    values[line.Split('=')[0]] = int.Parse(line.Split('=')[1]);
+                foreach (string[] pair in File.ReadAllLines(path).Select(line => line.Split('=')))
+                    values[pair[0]] = int.Parse(pair[1]);
         }
         return values;
     }

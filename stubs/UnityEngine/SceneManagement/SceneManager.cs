@@ -80,8 +80,9 @@ public static class SceneManager {
         foreach (GameObject gameObject in objects.Where(g => g.activeInHierarchy).ToList())
         {
             gameObject.GetComponent<Rigidbody2D>()?.Step(Time.deltaTime);
-            if (gameObject.GetComponent<Collider2D>() != null)
-                colliders.Add(gameObject.GetComponent<Collider2D>());
+            Collider2D collider = gameObject.GetComponent<Collider2D>();
+            if (collider != null)
+                colliders.Add(collider);
         }
         HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
         for (int i = 0; i < colliders.Count; i++)
