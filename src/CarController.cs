@@ -110,11 +110,9 @@ public class CarController : MonoBehaviour {
                 if (gameObject.tag == "car" && col.gameObject.tag == "car_enemy" && ca.attackDealt >= 90f && count == 0)
                 {
                     damageText.GetComponent<TextMesh>().text = ((int)ca.attackDealt).ToString() + "\n Damage Dealt";
-                    // The force goes onto the prefab, so instances are spawned already pushed
-                    // upward; DamageText removes them after they fall below -50.
-                    damageText.GetComponent<Rigidbody2D>().AddForce(Vector2.up * 100f);
-
-                    Instantiate(damageText, cp.point, Quaternion.identity);
+                    // The spawned text is pushed upward; DamageText removes it after it falls below -50.
+                    GameObject text = Instantiate(damageText, cp.point, Quaternion.identity);
+                    text.GetComponent<Rigidbody2D>().AddForce(Vector2.up * 100f);
                     count = 1;
                 }
             }

@@ -13,6 +13,8 @@ public class GooglePlayIntegrations : MonoBehaviour {
 
     public GameObject go;
 
+    bool signInDone;
+
 	// Use this for initialization
 	void Start () {
         print("++++++++++++++++++++++" + gameObject.name);
@@ -31,6 +33,7 @@ public class GooglePlayIntegrations : MonoBehaviour {
 
 	void ProcessAuthentication(bool success)
         { 
+			signInDone = true;
 			if (success) {
 				Debug.Log ("Authenticated, user = " + Social.localUser.userName);
 			} else {
@@ -40,9 +43,8 @@ public class GooglePlayIntegrations : MonoBehaviour {
 		}
 	// Update is called once per frame
 	void Update () {
-        // go is destroyed whenever the user is not signed in, including the frames before sign-in
-        // finishes.
-        if (!Social.localUser.authenticated)
+        // go is destroyed whenever the user is not signed in once sign-in has finished.
+        if (signInDone && !Social.localUser.authenticated)
         {
             Destroy(go);
         }

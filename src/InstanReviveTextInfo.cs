@@ -22,11 +22,10 @@ public class InstanReviveTextInfo : MonoBehaviour {
 		// minutes and seconds.
 		if(reviveTimer.timeLeft != 1f)
         {
-            // This strips whole hours from the stored time, e.g. 3725 s becomes 125 s, shown as 02
-            // m05 s.
-            reviveTimer.timeLeft -= (int)(reviveTimer.timeLeft) / 3600 * 3600;
-            s += ((int)(reviveTimer.timeLeft) / 60).ToString("00") + " m";
-            s += ((int)(reviveTimer.timeLeft) % 60).ToString("00") + " s";
+            // Whole hours are left out of the shown time, e.g. 3725 s is shown as 02 m05 s.
+            int shown = (int)(reviveTimer.timeLeft) % 3600;
+            s += (shown / 60).ToString("00") + " m";
+            s += (shown % 60).ToString("00") + " s";
             timeInfo.text = s;
         }
         else if(reviveTimer.timeLeft == 1)

@@ -287,6 +287,7 @@ public class GameTests : IDisposable {
         timer.timeLeft = 3725.5f;
         Program.Play("wait 1");
         Assert.Equal("02 m05 s", GameObject.Find("reviveInfo").GetComponent<Text>().text);
+        Assert.True(timer.timeLeft > 3700f);
         Assert.Equal("Instant Revive \n2 Left", GameObject.Find("reviveCount").GetComponent<Text>().text);
         timer.timeLeft = 1.5f;
         Program.Play("wait 40");
