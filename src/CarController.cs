@@ -88,7 +88,6 @@ public class CarController : MonoBehaviour {
 
                 if(ca.attackDealt > 80f)
                 {
-                    AudioSource vs = transform.GetChild(8).GetComponent<AudioSource>();
                     transform.GetChild(8).GetComponent<AudioSource>().clip = crashSound;
 
                     transform.GetChild(8).GetComponent<AudioSource>().Play();
