@@ -4,10 +4,10 @@ public class CarController : MonoBehaviour {
     CarAttribute ca;
     PlayerRewardProgression playerReward;
 
-    private float playerFullHealth;
+    private float fullHealth;
     private float healthBarColorScale;
 
-    bool carDestroyed = true;
+    bool countWreck = true;
 
     public GameObject[] destroyedObs;
 
@@ -19,10 +19,10 @@ public class CarController : MonoBehaviour {
         ca = GetComponent<CarAttribute>();
         playerReward = GameObject.Find("CurrentLevelProgression").GetComponent<PlayerRewardProgression>();
 
-        playerFullHealth = ca.health;
+        fullHealth = ca.health;
         // This scales damage into a colour step, e.g. 255 health gives a scale of 1, so a
         // 100-point hit adds 1.0 to red.
-        healthBarColorScale = playerFullHealth / 255f;
+        healthBarColorScale = fullHealth / 255f;
 	}
 	
 	// Update is called once per frame
@@ -41,10 +41,10 @@ public class CarController : MonoBehaviour {
             {
                 // This flag makes a wreck count once, even though Update keeps running until this
                 // component disables itself below.
-                if (carDestroyed)
+                if (countWreck)
                 {
                     playerReward.wreckedCar++;
-                    carDestroyed = false;
+                    countWreck = false;
                 }
 
                 GetComponent<CarSteeringAI>().enabled = false;

@@ -4,18 +4,18 @@ public class HealthBarController : MonoBehaviour {
 
     CarAttribute ca;
 
-    SpriteRenderer healthbarColor;
+    SpriteRenderer healthbarRenderer;
 
-    float playerFullHealth;
+    float fullHealth;
 
 	// Use this for initialization
 	void Awake () {
         ca = transform.parent.gameObject.GetComponent<CarAttribute>();
-        healthbarColor = GetComponent<SpriteRenderer>();
+        healthbarRenderer = GetComponent<SpriteRenderer>();
 
         // Read in Awake, this matches the prefab's starting health, because CarAttribute.Awake
         // also reads it before any damage.
-        playerFullHealth = ca.health;
+        fullHealth = ca.health;
 	}
 	
 	// Update is called once per frame
@@ -28,7 +28,7 @@ public class HealthBarController : MonoBehaviour {
     {
         if(ca.health > 0f)
         {
-            transform.localScale = new Vector3(ca.health / playerFullHealth, transform.localScale.y, 1f);
+            transform.localScale = new Vector3(ca.health / fullHealth, transform.localScale.y, 1f);
         }
         else
         {
@@ -47,7 +47,7 @@ public class HealthBarController : MonoBehaviour {
         else
         {
             // Dead cars get a black bar in place of their damage colour.
-            healthbarColor.color = new Color(0f, 0f, 0f);
+            healthbarRenderer.color = new Color(0f, 0f, 0f);
         }
     }
 }
