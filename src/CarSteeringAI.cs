@@ -45,7 +45,7 @@ public class CarSteeringAI : MonoBehaviour {    //For Enemy car 2
     /// <summary>
     /// This is an index into roamingTarget; it is changed every 5 seconds by RandomRoamingTarget.
     /// </summary>
-    int i;
+    int roamingIndex;
 
     // Use this for initialization
 	void Start () {
@@ -185,22 +185,22 @@ public class CarSteeringAI : MonoBehaviour {    //For Enemy car 2
         {
 
             // angle from down to enemy
-            if (Vector3.Angle(transform.right, transform.position - roamingTarget[i].transform.position) < sideAngle - 15f)  //if less than 90, turn left
+            if (Vector3.Angle(transform.right, transform.position - roamingTarget[roamingIndex].transform.position) < sideAngle - 15f)  //if less than 90, turn left
             {
                 steerLeft = true;
                 steerRight = false;
             }
-            else if (Vector3.Angle(transform.right, transform.position - roamingTarget[i].transform.position) > sideAngle + 15f)  //if greater than 90, turn right
+            else if (Vector3.Angle(transform.right, transform.position - roamingTarget[roamingIndex].transform.position) > sideAngle + 15f)  //if greater than 90, turn right
             {
                 steerLeft = false;
                 steerRight = true;
             }
-            else if (Vector3.Angle(-transform.up, transform.position - roamingTarget[i].transform.position) >= frontAngle)
+            else if (Vector3.Angle(-transform.up, transform.position - roamingTarget[roamingIndex].transform.position) >= frontAngle)
             {
                 deccel = true;
                 accel = false;
             }
-            else if (Vector3.Angle(transform.up, transform.position - roamingTarget[i].transform.position) >= frontAngle) //if the angle between AI - Player < 100, keep forward
+            else if (Vector3.Angle(transform.up, transform.position - roamingTarget[roamingIndex].transform.position) >= frontAngle) //if the angle between AI - Player < 100, keep forward
             {
                 accel = true;
                 deccel = false;
@@ -208,7 +208,7 @@ public class CarSteeringAI : MonoBehaviour {    //For Enemy car 2
                 steerRight = false;
                 if (rb.velocity.magnitude > minSteerVelocity) //avoid circling around target
                 {
-                    transform.rotation = Quaternion.LookRotation(Vector3.forward, roamingTarget[i].transform.position - transform.position);
+                    transform.rotation = Quaternion.LookRotation(Vector3.forward, roamingTarget[roamingIndex].transform.position - transform.position);
                 }
                 else
                 {
@@ -236,8 +236,8 @@ public class CarSteeringAI : MonoBehaviour {    //For Enemy car 2
         {
             // The target changes every 5 seconds whether or not the last one was reached.
             yield return new WaitForSeconds(5f);
-            i = Random.Range(0, roamingTarget.Length);
-            print(i);
+            roamingIndex = Random.Range(0, roamingTarget.Length);
+            print(roamingIndex);
         }
     }
 
