@@ -23,7 +23,7 @@ public class InstanReviveTextInfo : MonoBehaviour {
 		if(reviveTimer.timeLeft != 1f)
         {
             // Whole hours are left out of the shown time, e.g. 3725 s is shown as 02 m05 s.
-            int shown = (int)(reviveTimer.timeLeft) % 3600;
+            int shown = (int)reviveTimer.timeLeft % 3600;
             s += (shown / 60).ToString("00") + " m";
             s += (shown % 60).ToString("00") + " s";
             timeInfo.text = s;
